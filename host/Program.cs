@@ -23,6 +23,7 @@ public static class Program
 		Engine.Register(2, Scenes.ControlsSelection);
 		Engine.Register(3, Scenes.ModeSelection);
 		Engine.Register(4, Scenes.LevelSelection);
+		Engine.Register(5, Scenes.Gameplay);
 		Engine.Load(0);
 	}
 
