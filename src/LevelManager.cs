@@ -43,6 +43,8 @@ public class LevelManager : MonoBehaviour
             // LevelNo is 1-based and children are 0-based: LevelNo 1 activates child 0. LevelNo
             // must lie between 1 and childCount, or GetChild throws.
             transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).gameObject.SetActive(true);
+            // Recorded so that a restart after completion replays this level.
+            levelnumber = PlayerPrefs.GetInt("LevelNo");
             SetObjective();
             levelTargets = 0;
         

@@ -7,7 +7,7 @@ public class RateUsScript : MonoBehaviour
 	public GameObject rateusdialoge;
 
 	//Name of our package on (Google) android store
-	public static string PACKAGE_NAME;
+	public static string PACKAGE_NAME = "com.example.publicBusTransport";
      
     private void Start()
     {
@@ -23,6 +23,7 @@ public class RateUsScript : MonoBehaviour
 
     public static void rateUsLink()
     {
+		Application.OpenURL("http://play.google.com/store/apps/details?id=" + PACKAGE_NAME);
     }
     
 	public SoundManager sound;

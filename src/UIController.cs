@@ -48,10 +48,10 @@ public class UIController : MonoBehaviour
 	void Start()
 	{
            ConsoliAds.Instance.setAdNetworkQueueType(AdNetworkQueueType.Priority);
-        EventManager.ScoreEvent(PlayerPrefs.GetInt("score"));
-		// Starts the cycle in SwitchControls from the level's steer mode, so the next press moves
-		// to the following mode.
-		steerSwitchCount = (int)LevelManager.setSteerMode;
+        EventManager.ScoreEvent(0);
+		// Starts the cycle in SwitchControls from the steer mode chosen on the controls screen, so
+		// the next press moves to the following mode.
+		steerSwitchCount = (int)ControllSelection.selectedSteerMode;
 		_soundManager = GameObject.Find("_Managers").GetComponent<SoundManager>();
 
 	}
