@@ -51,7 +51,7 @@ public static partial class Scenes
 		GameObject controls = gui._VehicleControls = Ui("VehicleControls", canvas, false);
 		ui.race = Ui("race", controls);
 		ui.brake = Ui("brake", controls);
-		ui.brake_fill_amount = Ui("BrakeFill", controls).AddComponent<Image>();
+		ui.brake_fill_amount = Ui("BrakeFill", controls, false).AddComponent<Image>();
 		ui.brake_alert_image = Ui("BrakeAlert", controls, false).AddComponent<Image>();
 		gui._steeringWheel = ui.steeringWheel = Ui("SteeringWheel", controls, false);
 		gui._steeringButton = ui.buttonSteer = Ui("SteeringButtons", controls);
