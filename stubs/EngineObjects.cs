@@ -9,7 +9,16 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null); }
+		/// <summary>An object of an unloaded scene is destroyed, and compares equal to null, as in Unity.</summary>
+		internal virtual bool destroyed { get { return false; } }
+
+		static bool Gone(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+
+		public static implicit operator bool(Object o) { return !Gone(o); }
+		public static bool operator ==(Object a, Object b) { return Gone(a) || Gone(b) ? Gone(a) && Gone(b) : ReferenceEquals(a, b); }
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object other) { return ReferenceEquals(this, other); }
+		public override int GetHashCode() { return base.GetHashCode(); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -22,7 +31,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool destroyed;
+		internal bool unloaded;
 		bool active = true;
 		public string tag = "Untagged";
 		public int layer;
@@ -37,6 +46,8 @@ namespace UnityEngine
 			this.components.Add(transform);
 			Engine.objects.Add(this);
 		}
+
+		internal override bool destroyed { get { return unloaded; } }
 
 		public bool activeSelf { get { return active; } }
 
@@ -85,6 +96,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
+		internal override bool destroyed { get { return gameObject.unloaded; } }
 
 		public override string name
 		{

@@ -19,8 +19,11 @@ public class MendTests
 	public void RestartAfterCompletingTheFreeModeLevelReplaysIt()
 	{
 		Play.Start();
-		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Play", "send ModeSelection FreeMode",
-			"send ModeSelection Next", "enter Bus1 final_parking", "wait 8", "send UIController RestartbtnGameCompleteClicked");
+		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Play", "send ModeSelection FreeMode", "send ModeSelection Next");
+		for (int k = 1; k <= 3; k++)
+			Play.Run(GameplayTests.Stop(k));
+		Assert.Contains("sound: gamecompleteclip", Play.Run("enter Bus1 final_parking", "wait 8"));
+		Play.Run("send UIController RestartbtnGameCompleteClicked");
 		Assert.Equal(11, PlayerPrefs.GetInt("LevelNo"));
 		Assert.True(Play.Find("Level11"));
 	}
