@@ -75,18 +75,11 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Behaviour { }
 
+	/// <summary>Nothing draws here, so the pixels are not kept.</summary>
 	public class Texture2D : Object
 	{
-		readonly Color[] pixels;
-		readonly int width;
-
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			pixels = new Color[width * height];
-		}
-
-		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
+		public Texture2D(int width, int height) { }
+		public void SetPixel(int x, int y, Color color) { }
 		public void Apply() { }
 	}
 
