@@ -34,12 +34,11 @@ public class ShakeCamera : MonoBehaviour
 
 	void OnEnable ()
 	{
+		originalPos = camTransform.localPosition;
 	}
 
 	void Update ()
 	{
-		originalPos = camTransform.localPosition;
-
 		// A new coroutine starts every frame. Each one acts once after 4 s, offsetting the camera
 		// by up to shakeAmount while shakeDuration is positive.
 		StartCoroutine (Shakecam());

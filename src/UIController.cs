@@ -51,7 +51,8 @@ public class UIController : MonoBehaviour
         EventManager.ScoreEvent(0);
 		// Starts the cycle in SwitchControls from the steer mode chosen on the controls screen, so
 		// the next press moves to the following mode.
-		steerSwitchCount = (int)ControllSelection.selectedSteerMode;
+		steerSwitchCount = (int)ControllSelection.selectedSteerMode % 3;
+		EventManager.SwitchSteerModeEvent(ControllSelection.selectedSteerMode);
 		_soundManager = GameObject.Find("_Managers").GetComponent<SoundManager>();
 
 	}
@@ -367,8 +368,7 @@ public class UIController : MonoBehaviour
 	{
 		_soundManager.playClickSound();
 		steerSwitchCount++;
-		// Cycles 1 wheel, 2 buttons, 3 tilt, then resets to 0 so the next press gives 1. A count
-		// above 3 matches no branch.
+		// Cycles 1 wheel, 2 buttons, 3 tilt, then resets to 0 so the next press gives 1.
 		if (steerSwitchCount == 1)
 		{
 			EventManager.SwitchSteerModeEvent(eSteerMode.SteeringWheel);

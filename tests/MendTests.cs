@@ -43,4 +43,56 @@ public class MendTests
 		Play.Start();
 		Assert.Contains("open url: http://play.google.com/store/apps/details?id=com.example.publicBusTransport", Play.Run("send RateUs ILikeIt"));
 	}
+
+	[Fact]
+	public void AfterTiltTheNextSwitchGivesTheWheel()
+	{
+		Play.Start("UnLockedLevels=1");
+		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Tilt", "send ControlsSelection Play",
+			"send ModeSelection Next", "send LevelSelection SelectLevel 1", "send LevelSelection Next", "send UIController SwitchControls");
+		Assert.True(Shown("SteeringWheel"));
+	}
+
+	[Fact]
+	public void TheLevelOpensWithTheChosenSteeringControl()
+	{
+		Play.Start("UnLockedLevels=1");
+		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Steering", "send ControlsSelection Play",
+			"send ModeSelection Next", "send LevelSelection SelectLevel 1", "send LevelSelection Next", "send UIController ObjectiveDialoge_OK_Btn");
+		Assert.True(Shown("SteeringWheel"));
+		Assert.False(Shown("SteeringButtons"));
+	}
+
+	[Fact]
+	public void EachCameraViewEndsWhereSmoothFollowPutsIt()
+	{
+		Play.Start("UnLockedLevels=1");
+		Play.ToLevel(1);
+		Play.Run("send UIController ObjectiveDialoge_OK_Btn");
+		Transform follow = Play.Find("FollowCamera").transform, bus = Play.Find("Bus1").transform;
+		Vector3 ahead = bus.rotation * Vector3.forward;
+		string[] views = { "CamPos1", "CamPos2", "CamPos3", "CamPos0" };
+		float[] behind = { 1, 5, 5, -10 }, above = { 0.2f, 1, 1, 4 };
+		for (int i = 0; i < 4; i++)
+		{
+			Play.Run("send CameraController ChangeCam", "wait 5");
+			Vector3 expected = bus.Find("CamerasPos").Find(views[i]).position - ahead * behind[i] + new Vector3(0, above[i], 0);
+			Assert.True(Vector3.Distance(expected, follow.position) < 0.05f, views[i] + " " + follow.position);
+		}
+		Vector3 facing = follow.rotation * Vector3.forward;
+		Assert.True(facing.x * ahead.x + facing.z * ahead.z < -0.9f);
+	}
+
+	[Fact]
+	public void TheCameraIsBackInPlaceAfterACrashShakesIt()
+	{
+		Play.Start("UnLockedLevels=1");
+		Play.ToLevel(1);
+		Play.Run("send UIController ObjectiveDialoge_OK_Btn");
+		Play.Run(GameplayTests.Stop(1));
+		Transform camera = Play.Find("MainCamera").transform;
+		Vector3 resting = camera.localPosition;
+		Play.Run("hit Bus1 Traffic", "wait 10");
+		Assert.Equal(resting, camera.localPosition);
+	}
 }
