@@ -100,9 +100,8 @@ public class GameplayTests
 	[Fact]
 	public void TheControlsDriveRollOutBrakeReverseSteerSwitchAndLight()
 	{
-		ControllSelection.selectedSteerMode = eSteerMode.Steering_Button;
 		Play.Start("UnLockedLevels=1");
-		Play.ToLevel(1);
+		Play.ToLevel(1, "Buttons");
 		Play.Run(Ok);
 		CarController car = C<CarController>("Bus1");
 		UIController ui = C<UIController>("UIController");

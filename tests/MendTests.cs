@@ -9,8 +9,8 @@ public class MendTests
 	public void TheSteeringModeChosenOnTheControlsScreenStartsTheLevelsCycle()
 	{
 		Play.Start("UnLockedLevels=1");
-		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Buttons", "send ControlsSelection Play",
-			"send ModeSelection Next", "send LevelSelection SelectLevel 1", "send LevelSelection Next", "send UIController SwitchControls");
+		Play.ToLevel(1, "Buttons");
+		Play.Run("send UIController SwitchControls");
 		Assert.False(Shown("SteeringWheel"));
 		Assert.False(Shown("SteeringButtons"));
 	}
@@ -48,8 +48,8 @@ public class MendTests
 	public void AfterTiltTheNextSwitchGivesTheWheel()
 	{
 		Play.Start("UnLockedLevels=1");
-		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Tilt", "send ControlsSelection Play",
-			"send ModeSelection Next", "send LevelSelection SelectLevel 1", "send LevelSelection Next", "send UIController SwitchControls");
+		Play.ToLevel(1, "Tilt");
+		Play.Run("send UIController SwitchControls");
 		Assert.True(Shown("SteeringWheel"));
 	}
 
@@ -57,8 +57,8 @@ public class MendTests
 	public void TheLevelOpensWithTheChosenSteeringControl()
 	{
 		Play.Start("UnLockedLevels=1");
-		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Steering", "send ControlsSelection Play",
-			"send ModeSelection Next", "send LevelSelection SelectLevel 1", "send LevelSelection Next", "send UIController ObjectiveDialoge_OK_Btn");
+		Play.ToLevel(1, "Steering");
+		Play.Run("send UIController ObjectiveDialoge_OK_Btn");
 		Assert.True(Shown("SteeringWheel"));
 		Assert.False(Shown("SteeringButtons"));
 	}

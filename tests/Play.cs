@@ -24,10 +24,12 @@ static class Play
 		});
 	}
 
-	/// <summary>From the main menu to the level of that number, on the bus skin the shop restores.</summary>
-	public static string ToLevel(int level)
+	/// <summary>From the main menu to the level of that number, on the bus skin the shop restores, with the steering
+	/// control (Steering, Buttons or Tilt) chosen on the controls screen when one is given.</summary>
+	public static string ToLevel(int level, string steering = null)
 	{
-		return Run("send MainMenu PlayBtnClicked", "send PaintShop Play", "send ControlsSelection Play", "send ModeSelection Next",
+		return Run("send MainMenu PlayBtnClicked", "send PaintShop Play", steering == null ? "" : "send ControlsSelection " + steering,
+			"send ControlsSelection Play", "send ModeSelection Next",
 			"send LevelSelection SelectLevel " + level, "send LevelSelection Next");
 	}
 
