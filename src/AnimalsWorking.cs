@@ -81,7 +81,7 @@ public class AnimalsWorking : MonoBehaviour {
         }        
       
      
-        else if(distance <= 25 && !Dead && tag == "Flesh" )
+        else if(distance <= 25 && !Dead && tag == "Flesh" && !AttackNow)
         {
             TriggerAnimation("IsRun", true, Player);
         }

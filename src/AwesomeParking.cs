@@ -25,6 +25,7 @@ public class AwesomeParking : MonoBehaviour
     /// <summary>
     /// Number of colliders tagged "Vehicle" currently inside this trigger. Enter adds one and exit
     /// removes one, so the value only reaches 4 while four such colliders overlap the area at once.
+    /// Serving a stop clears it to 0.
     /// </summary>
     public static int count;
 
@@ -61,8 +62,8 @@ public class AwesomeParking : MonoBehaviour
         if (PlayerPrefs.GetInt("LevelNo") - 1 == 0)
         {
 
-            // A value of 4 means the bus is fully inside the area. This check runs every frame, so
-            // the block runs again on each frame in which both conditions still hold.
+            // A value of 4 means the bus is fully inside the area. Each block clears count, so it
+            // runs once per arrival.
             if (count == 4 && parking_count == 0)
             {
                 // Make the rigidbody kinematic before moving the transform, so that physics does
@@ -89,14 +90,13 @@ public class AwesomeParking : MonoBehaviour
 
                 level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").GetComponent<Animator>().SetBool("Move", true);
 
-                // Passengers 1 and 3 face trigger 1 and passenger 2 faces trigger 2. The triggers
-                // are always looked up under child 0 of _vehicles, not under the vehicle selected
-                // by vehicleType.
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_1").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                // Passengers 1 and 3 face trigger 1 and passenger 2 faces trigger 2, on the bus
+                // selected by vehicleType.
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_1").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_2").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_2").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_2").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_2").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
                 vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).GetComponent<BusWorking>().OpenDoors();
 
@@ -104,6 +104,8 @@ public class AwesomeParking : MonoBehaviour
                 // this call without a compile error. The 1 second delay lets the doors start
                 // opening before this stop is hidden.
                 Invoke("SwitchOffParking", 1f);
+
+                count = 0;
             }
         }
         else if (PlayerPrefs.GetInt("LevelNo") - 1 == 1 || PlayerPrefs.GetInt("LevelNo") - 1 == 2 || PlayerPrefs.GetInt("LevelNo") - 1 == 3)
@@ -129,17 +131,19 @@ public class AwesomeParking : MonoBehaviour
 
                 level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").GetComponent<Animator>().SetBool("Move", true);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_1").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_1").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_2").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_2").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_2").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_2").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
                 vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).GetComponent<BusWorking>().OpenDoors();
 
                 // After the first stop, the second stop is revealed on the minimap instead of
                 // enabling final parking.
                 Invoke("SwitchOffParking1", 1f);
+
+                count = 0;
             }
 
             // The second stop uses parking_pos_2 and passengers 4 to 6.
@@ -165,11 +169,11 @@ public class AwesomeParking : MonoBehaviour
 
                 level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_6").GetComponent<Animator>().SetBool("Move", true);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_4").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_4").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_5").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_2").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_5").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_2").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_6").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_6").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
                 vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).GetComponent<BusWorking>().OpenDoors();
 
@@ -204,15 +208,17 @@ public class AwesomeParking : MonoBehaviour
 
                 level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").GetComponent<Animator>().SetBool("Move", true);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_1").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_1").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_2").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_2").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_2").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_2").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_3").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
                 vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).GetComponent<BusWorking>().OpenDoors();
 
                 Invoke("SwitchOffParking1", 1f);
+
+                count = 0;
             }
 
             // The second stop uses parking_pos_2 and passengers 4 to 6, then reveals the third
@@ -239,15 +245,17 @@ public class AwesomeParking : MonoBehaviour
 
                 level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_6").GetComponent<Animator>().SetBool("Move", true);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_4").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_4").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_5").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_2").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_5").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_2").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_6").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_6").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
                 vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).GetComponent<BusWorking>().OpenDoors();
 
                 Invoke("SwitchOffParking2", 1f);
+
+                count = 0;
             }
 
             // The third stop uses parking_pos_3 and passengers 7 to 9, then enables the final
@@ -272,15 +280,17 @@ public class AwesomeParking : MonoBehaviour
 
                 level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_9").GetComponent<Animator>().SetBool("Move", true);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_7").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_7").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_8").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_2").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_8").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_2").transform.position);
 
-                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_9").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild(0).Find("passenger_trigger_1").transform.position);
+                level_manager_ref.transform.GetChild(PlayerPrefs.GetInt("LevelNo") - 1).Find("passenger_9").transform.LookAt(vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).Find("passenger_trigger_1").transform.position);
 
                 vehicle_manager_ref._vehicles.transform.GetChild((int)Constants.vehicleType - 1).GetComponent<BusWorking>().OpenDoors();
 
                 Invoke("SwitchOffParking3", 1f);
+
+                count = 0;
             }
         }
     }

@@ -143,8 +143,7 @@ public class LevelManager : MonoBehaviour
 				transform.GetChild(k).transform.GetChild(l).gameObject.tag = "Flesh";
 				transform.GetChild(k).transform.GetChild(l).gameObject.GetComponent<bl_MiniMapItem>().enabled = true;
 				transform.GetChild(k).transform.GetChild(l).transform.FindChild("Arrow").gameObject.SetActive(true);
-				// Adds the loop index rather than 1. A level with 3 targets adds 0+1+2 = 3.
-				TotalTargets += l;
+				TotalTargets++;
 			}
 
 		}

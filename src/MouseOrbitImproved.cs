@@ -51,12 +51,12 @@ public class MouseOrbitImproved : MonoBehaviour
 			distance = Mathf.Clamp(distance - Input.GetAxis("Mouse ScrollWheel") * 5, distanceMin, distanceMax);
 
 			RaycastHit hit;
-			// If geometry lies between target and camera, the camera is pulled in by the hit
+			// If geometry lies between target and camera, the camera is pulled in to the hit
 			// distance so it is not hidden. This happens after the clamp, so it can go below
 			// distanceMin.
 			if (Physics.Linecast(target.position, transform.position, out hit))
 			{
-				distance -= hit.distance;
+				distance = hit.distance;
 			}
 			Vector3 negDistance = new Vector3(0.0f, 0.0f, -distance);
 			Vector3 position = rotation * negDistance + target.position;

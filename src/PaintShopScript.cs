@@ -49,8 +49,10 @@ public class PaintShopScript : MonoBehaviour
         }
 
         soundOn = false;
-        // soundOn is cleared first so that restoring the saved choice plays no click.
-        TextureChooser(PlayerPrefs.GetInt("vehicleno"));
+        // soundOn is cleared first so that restoring the saved choice plays no click. "vehicleno" is
+        // the skin within the bus type, so a bus2 skin is shop index "vehicleno" + 2.
+        index = PlayerPrefs.GetInt("vehicleno") + (Constants.vehicleType == eVehicleType.bus2 ? 2 : 0);
+        TextureChooser(index);
 
         //default unlocked
         PlayerPrefs.SetInt("Type1Vehicle0Lock", 1);

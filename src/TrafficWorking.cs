@@ -3,6 +3,7 @@ using UnityEngine;
 public class TrafficWorking : MonoBehaviour
 {
 	int currentpoint;
+	int vehiclesInside;
 	public WheelRotation[] wheels;
 
 	void Start () 
@@ -19,6 +20,7 @@ public class TrafficWorking : MonoBehaviour
 		Debug.Log ("trigger with : " + coll.gameObject.tag);
 		if (coll.gameObject.tag == "Vehicle") 
 		{
+			vehiclesInside++;
 			currentpoint= GetComponent<SWS.navMove>().currentPoint;
 			GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 0f;
 
@@ -32,7 +34,7 @@ public class TrafficWorking : MonoBehaviour
 
 	void OnTriggerExit(Collider coll)
 	{
-		if (coll.gameObject.tag == "Vehicle") 
+		if (coll.gameObject.tag == "Vehicle" && --vehiclesInside == 0) 
 		{
 			currentpoint= GetComponent<SWS.navMove>().currentPoint;
 			// Speed always returns to 5, whatever it was before.

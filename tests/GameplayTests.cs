@@ -154,18 +154,19 @@ public class GameplayTests
 	[Fact]
 	public void AStopSnapsTheBusBoardsAndLeadsToTheNextTarget()
 	{
-		Play.Start("UnLockedLevels=1");
+		Play.Start("UnLockedLevels=1", "vehicleno=2", "Type2Vehicle0Lock=1");
 		Play.ToLevel(1);
-		Play.Run(Ok, "enter parking_1 Bus1", "enter parking_1 Bus1", "enter parking_1 Bus1");
-		BusWorking bus = Bus;
+		Play.Run(Ok, "enter parking_1 Bus2", "enter parking_1 Bus2", "enter parking_1 Bus2");
+		BusWorking bus = C<BusWorking>("Bus2");
 		Assert.Equal(Vector3.zero, bus.transform.position);
 		Assert.False(bus.passengers_camera.activeSelf);
-		Play.Run("enter parking_1 Bus1");
+		Play.Run("enter parking_1 Bus2");
 		Assert.Equal(F("parking_pos").transform.position, bus.transform.position);
 		Assert.True(bus.passengers_camera.activeSelf && !bus.main_camera.activeSelf && Anim(F("Door1"), "door"));
 		Assert.True(bus.GetComponent<Rigidbody>().isKinematic);
 		for (int p = 1; p <= 3; p++)
 			Assert.True(Anim(F("passenger_" + p), "Move"));
+		Assert.True(Faces(F("passenger_1").transform, F("passenger_trigger_1").transform.position));
 		Play.Run("enter passenger_1 passenger_trigger_1");
 		Assert.Null(F("passenger_1"));
 		Assert.True(bus.GetComponent<Rigidbody>().isKinematic);

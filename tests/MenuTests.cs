@@ -82,6 +82,10 @@ public class MenuTests
 		Play.Run("send MainMenu PlayBtnClicked", "send PaintShop TextureChooser 1", "send PaintShop Play");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.NotNull(Play.Find("ControlsSelection"));
+
+		Play.Run("send ControlsSelection Back", "send PaintShop TextureChooser 3", "send PaintShop back", "send MainMenu PlayBtnClicked", "send PaintShop Left");
+		Assert.True(Play.Find("PaintShop").GetComponent<PaintShopScript>().bus2.gameObject.activeSelf);
+		Assert.Equal("3000", Play.Find("Price").GetComponent<Text>().text);
 	}
 
 	[Fact]

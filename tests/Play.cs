@@ -6,11 +6,13 @@ using UnityEngine;
 
 static class Play
 {
-	/// <summary>Starts the game at the main menu; each prefs entry "key=value" is saved before the start.</summary>
+	/// <summary>Starts the game at the main menu, with no bus type chosen yet as on a launch; each prefs entry
+	/// "key=value" is saved before the start.</summary>
 	public static string Start(params string[] prefs)
 	{
 		string path = Path.GetTempFileName();
 		File.WriteAllLines(path, prefs);
+		Constants.vehicleType = 0;
 		return Capture(() => Program.Start(path));
 	}
 
