@@ -61,12 +61,12 @@ public class TouchCamera : MonoBehaviour {
 				// back by the new midpoint, so the gesture stays anchored under the fingers.
 				transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] + oldTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y));
 				// The cross product over both lengths is the sine of the turn angle; it is clamped
-				// to [-1, 1] so Asin never gets NaN from rounding, and dividing by 0.0174532924
+				// to [-1, 1] so Asin never gets NaN from rounding, and dividing by Deg2Rad
 				// converts radians to degrees.
-				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / 0.0174532924f));
+				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / Mathf.Deg2Rad));
 				// Fingers moving apart shrink the size, which zooms in.
 				GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;
-				transform.position -= transform.TransformDirection((Vector3)((newTouchPositions[0] + newTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y));
+				transform.position -= transform.TransformDirection((newTouchPositions[0] + newTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y);
 				
 				oldTouchPositions[0] = newTouchPositions[0];
 				oldTouchPositions[1] = newTouchPositions[1];
