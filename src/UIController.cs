@@ -399,9 +399,9 @@ public class UIController : MonoBehaviour
 	}
 
 
-	IEnumerator FadeOutDelay(float num)
+	IEnumerator FadeOutDelay(float delay)
 	{
-		yield return new WaitForSeconds(num);
+		yield return new WaitForSeconds(delay);
 		EventManager.OnScreenFade(Color.black, 1, true);
 	}
 	public void EngineStart(bool temp)
