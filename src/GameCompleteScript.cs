@@ -45,16 +45,14 @@ public class GameCompleteScript : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("UnLockedLevels") == PlayerPrefs.GetInt("LevelNo"))
 				{
-					int tempLevels = PlayerPrefs.GetInt("UnLockedLevels") + 1;
-					PlayerPrefs.SetInt("UnLockedLevels", tempLevels);
+					PlayerPrefs.SetInt("UnLockedLevels", PlayerPrefs.GetInt("UnLockedLevels") + 1);
 				}
 			}
 			// Advances LevelNo so the next load plays the following level. Finishing level 10 sets
 			// it to 11.
 			if (PlayerPrefs.GetInt("LevelNo") <= 10)
 			{
-				int tempLevelno = PlayerPrefs.GetInt("LevelNo") + 1;
-				PlayerPrefs.SetInt("LevelNo", tempLevelno);
+				PlayerPrefs.SetInt("LevelNo", PlayerPrefs.GetInt("LevelNo") + 1);
 			}
 
 			done = true;
